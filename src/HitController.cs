@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Dreamteck.Splines;
-using UnityStandardAssets.Vehicles.Car;
 
 public class HitController : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
-using DG.Tweening;
 using Firebase;
 using Firebase.Analytics;
 
