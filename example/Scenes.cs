@@ -35,8 +35,9 @@ static class Scenes
         var menu = Obj("MenuManager").AddComponent<ControllingLvls>();
         menu.Coins_Text = Label("Coins", "0");
         menu.Cars = new GameObject[16];
+        var garage = Ui("GarageView");
         for (int i = 0; i < 16; i++)
-            menu.Cars[i] = Obj("GarageCar" + i, active: false);
+            menu.Cars[i] = Ui("GarageCar" + i, false, garage.transform);
         menu.Locks = Ui("Locks");
         menu.price = Ui("Price");
         menu.CarPrice = Label("CarPrice", "", true, menu.price.transform);
