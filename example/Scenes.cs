@@ -101,7 +101,7 @@ static class Scenes
         var store = Obj("INAPP").AddComponent<INAPP>();
         store.MM = menu;
         store.Coins_Text = coins;
-        store.CarPackagesPack = menu != null ? menu.CarPackages : new[] { Ui("CarPack1Offer"), Ui("CarPack2Offer"), Ui("CarPack3Offer"), Ui("CarPackFullOffer") };
+        store.CarPackagesPack = menu != null ? menu.CarPackages : new[] { Ui("CarPack1Offer", false), Ui("CarPack2Offer", false), Ui("CarPack3Offer", false), Ui("CarPackFullOffer", false) };
         var prices = Ui("Prices", menu != null).transform;
         foreach (var field in typeof(INAPP).GetFields())
             if (field.FieldType == typeof(Text) && field.GetValue(store) == null)
@@ -387,8 +387,8 @@ static class Scenes
         }
         if (i == 5)
         {
-            string[] cameras = { "CameraSwitcher3", "CameraSwitcher4", "CameraSwitcher5", "CameraSwitcher6", "CameraSwitcher7",
-                "CameraSwitcher7back", "CameraSwitcherToLastCam", "CameraSwitcherToLastCamBack" };
+            string[] cameras = { "CameraSwitcher3", "CameraSwitcher4", "CameraSwitcher5", "CameraSwitcher6", "CameraSwitcherToLastCam",
+                "CameraSwitcherToLastCamBack", "CameraSwitcher7", "CameraSwitcher7back" };
             for (int c = 0; c < cameras.Length; c++)
                 at(cameras[c], 60 + 10 * c);
         }
