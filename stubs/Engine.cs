@@ -70,15 +70,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Plays one frame of <paramref name="seconds"/> unscaled time: Invokes and coroutines that
-        /// are due, Start, FixedUpdate, Update, LateUpdate, physics, then a pending scene load.
+        /// Plays one frame of <paramref name="seconds"/> unscaled time in Unity's order: Start,
+        /// FixedUpdate, physics with its trigger and collision messages, Update, the Invokes and
+        /// coroutines that are due, LateUpdate, then a pending scene load.
         /// </summary>
         public static void Frame(float seconds)
         {
             frame++;
             deltaTime = seconds * Time.timeScale;
             time += deltaTime;
-            RunDue();
             bool more = true;
             while (more)
             {
@@ -91,11 +91,13 @@ namespace UnityEngine
                     }
             }
             if (deltaTime > 0)
+            {
                 SendAll("FixedUpdate");
-            SendAll("Update");
-            SendAll("LateUpdate");
-            if (deltaTime > 0)
                 Physics.Step((float)deltaTime);
+            }
+            SendAll("Update");
+            RunDue();
+            SendAll("LateUpdate");
             if (pendingScene != null)
             {
                 string name = pendingScene;
