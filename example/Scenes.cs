@@ -72,10 +72,9 @@ static class Scenes
         menu.CarPack2btn = new[] { Btn("BuyCarPack2", true, menu.CarPackages[1].transform) };
         menu.CarPack3btn = new[] { Btn("BuyCarPack3", true, menu.CarPackages[2].transform) };
         menu.CarPack4btn = new[] { Btn("BuyCarPackFull", true, menu.CarPackages[3].transform) };
-        foreach (string name in new[] { "CarPacks", "CarPacks1", "CarPacks3", "NoAds", "LimitedOffer", "Formula_Car", "RedBenz",
+        ShopButtons(shop, "CarPacks", "CarPacks1", "CarPacks3", "NoAds", "LimitedOffer", "Formula_Car", "RedBenz",
             "YellowMuscleCar", "WhiteFerrari", "BlackMercides", "WhiteChevorlete", "BlackCar", "WhiteChevorlete2", "jeep",
-            "Burgervan", "cartoonish", "PickUp", "MiniPajero", "Van" })
-            Btn(name, true, shop.transform).AddComponent<CarPacksBtnController>();
+            "Burgervan", "cartoonish", "PickUp", "MiniPajero", "Van");
         Store(menu, menu.Coins_Text);
 
         var language = Obj("LanguageController").AddComponent<LanguageController>();
@@ -85,6 +84,13 @@ static class Scenes
             ("TrafficModeLockText", menu.SpeedyModeLockMsg));
         Blinking("TapToPlay", null);
         MenuBackground();
+    }
+
+    /// <summary>Shop buttons that CarPacksBtnController shows or hides by their names.</summary>
+    static void ShopButtons(GameObject panel, params string[] names)
+    {
+        foreach (string name in names)
+            Btn(name, true, panel.transform).AddComponent<CarPacksBtnController>();
     }
 
     static GameObject[] Locks(GameObject panel, int count, int firstLevel)
@@ -105,7 +111,7 @@ static class Scenes
         var prices = Ui("Prices", menu != null).transform;
         foreach (var field in typeof(INAPP).GetFields())
             if (field.FieldType == typeof(Text) && field.GetValue(store) == null)
-                field.SetValue(store, Label(field.Name, "", true, prices));
+                field.SetValue(store, Label(field.Name, field.Name, true, prices));
         FillEmpty(store);
     }
 
@@ -227,6 +233,8 @@ static class Scenes
         for (int i = first; i <= last; i++)
             Level(scene, i, gm);
         FillEmpty(gm);
+        // The race's offers (INAPP prices car packs 1 and 3 and the yellow muscle car here) sit in the pause panel.
+        ShopButtons(gm.GamePause, "CarPacks1", "CarPacks3", "YellowMuscleCar", "NoAds");
         foreach (var car in cars)
         {
             car.GetComponent<ControllingPlaeyr>().TapShow = gm.ShowTapBtn;
