@@ -111,7 +111,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
     }
 
     public class Behaviour : Component
@@ -165,11 +164,7 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Quaternion localRotation { get; set; } = Quaternion.identity;
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value, true);
-        }
+        internal Transform parent => parentTransform;
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {

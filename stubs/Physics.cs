@@ -29,7 +29,7 @@ namespace UnityEngine
         internal Collision(Collider collider) { this.collider = collider; }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { VelocityChange }
 
     public class Rigidbody : Component
     {
@@ -39,13 +39,11 @@ namespace UnityEngine
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
 
-        /// <summary>Changes the velocity by a force over this step, or at once for the impulse kinds (mass 1).</summary>
-        public void AddForce(Vector3 force, ForceMode mode) =>
-            velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? force * Time.deltaTime : force;
+        /// <summary>Changes the velocity at once (mass 1).</summary>
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 
-        /// <summary>Adds a torque about this body's own axes.</summary>
-        public void AddRelativeTorque(Vector3 torque, ForceMode mode) =>
-            angularVelocity += transform.rotation * (mode == ForceMode.Force || mode == ForceMode.Acceleration ? torque * Time.deltaTime : torque);
+        /// <summary>Changes the angular velocity at once, about this body's own axes.</summary>
+        public void AddRelativeTorque(Vector3 torque, ForceMode mode) => angularVelocity += transform.rotation * torque;
     }
 
     public static class Physics
