@@ -30,7 +30,13 @@ namespace UnityEngine
         public static void AddScene(string name, Action build) => scenes.Add((name, build));
 
         /// <summary>Loads a scene at once, as the player does with the first scene.</summary>
-        public static void Open(string name) => Load(name);
+        public static void Open(string name)
+        {
+            RequestLoad(name);
+            if (pendingScene != null)
+                Load(name);
+            pendingScene = null;
+        }
 
         internal static int NextId() => ++lastId;
 
