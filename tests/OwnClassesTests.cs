@@ -25,20 +25,20 @@ public class OwnClassesTests
         Assert.Equal(0, game.Errors);
     }
 
-    [Theory]
-    [InlineData("LvlCompleteAdCallDB")]
-    [InlineData("LvlFailedAdCallDB")]
-    [InlineData("PauseAdCallDB")]
-    public void AdsCallerManager_shows_an_interstitial_for_each_request_unless_no_ads_was_bought(string request)
+    [Fact]
+    public void AdsCallerManager_shows_an_interstitial_for_each_request_unless_no_ads_was_bought()
     {
         var game = new Game();
-        game.SetPref(request, 1);
-        Assert.Contains("AdNetwork: interstitial", game.Run("wait 0.02"));
-        Assert.Equal(0, game.Pref(request));
+        string[] requests = { "LvlCompleteAdCallDB", "LvlFailedAdCallDB", "PauseAdCallDB" };
+        foreach (string request in requests)
+            game.SetPref(request, 1);
+        Assert.Equal(4, game.Run("wait 0.02").Split("AdNetwork: interstitial").Length);
         game.SetPref("NoAdsPurchase", 1);
-        game.SetPref(request, 1);
+        foreach (string request in requests)
+            game.SetPref(request, 1);
         Assert.DoesNotContain("interstitial", game.Run("wait 0.02"));
-        Assert.Equal(0, game.Pref(request));
+        foreach (string request in requests)
+            Assert.Equal(0, game.Pref(request));
     }
 
     [Fact]

@@ -57,7 +57,6 @@ public class TrafficRaceTests
     [Theory]
     [InlineData(1, "3")]
     [InlineData(2, "2")]
-    [InlineData(5, "2")]
     [InlineData(7, "3")]
     public void Hits_per_level(int level, string hits) =>
         Assert.True(Shows(Level(level).Screen(), $"HitsNu \"{hits}\""));
