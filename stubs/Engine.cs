@@ -72,7 +72,8 @@ namespace UnityEngine
             try { scenes[index].build(); }
             finally { loading = false; }
             foreach (var go in objects.GetRange(first, objects.Count - first))
-                ActivationChanged(go);
+                if (go.transform.parent == null)
+                    ActivationChanged(go);
         }
 
         /// <summary>
