@@ -1,5 +1,5 @@
 // The console host: registers the scenes, opens the first, and plays the commands read from
-// standard input (README, "Playing"): Class.Method [argument], wait SECONDS, screen.
+// standard input (README, "Play"): Class.Method [argument], wait SECONDS, screen.
 using System;
 using System.Globalization;
 using System.Reflection;
