@@ -74,8 +74,9 @@ public class WeaponLauncher : MonoBehaviour
 
         void Update()
         {
-            transform.Translate(Vector3.forward * 60 * Time.deltaTime);
-            flown += 60 * Time.deltaTime;
+            float step = 60 * Time.deltaTime;
+            transform.Translate(Vector3.forward * step);
+            flown += step;
             if (flown > 300)
                 gameObject.SetActive(false);
         }
