@@ -35,10 +35,20 @@ public sealed class Host
             Console.WriteLine($"Unknown command '{line.Trim()}': Class.Method [argument], wait SECONDS or screen");
     }
 
+    /// <summary>The store's grants: only INAPP.ProcessPurchase calls them, after a paid purchase.</summary>
+    static readonly string[] StoreGrants = { "PurchaseCarPackFull", "PurchaseCarPack1", "PurchaseCarPack2", "PurchaseCarPack3",
+        "FormulaCar", "RedBenz", "YellowMuscleCar", "WhiteFerrari", "BlackMercides", "WhiteChevorlete", "BlackCar",
+        "WhiteChevorlete2", "jeep", "Burgervan", "cartoonish", "PickUp", "MiniPajero", "Van", "TwentyThousands" };
+
     /// <summary>Calls the public method on that class's component, as its button does.</summary>
     static void Press(string target, string argument)
     {
         string[] parts = target.Split('.');
+        if (parts[0] == nameof(ControllingLvls) && Array.IndexOf(StoreGrants, parts[^1]) >= 0)
+        {
+            Console.WriteLine($"No button calls {target}: the store grants it after a purchase (INAPP.*_Click)");
+            return;
+        }
         Type type = Array.Find(typeof(GameManager).Assembly.GetTypes(), t => t.Name == parts[0] && typeof(Component).IsAssignableFrom(t));
         Component component = type == null ? null : UnityEngine.Object.FindObjectOfType(type) as Component;
         if (component == null)

@@ -19,7 +19,9 @@ public class ShopAdsLanguageTests
             Assert.Contains("PurchaseFailureReason: PaymentDeclined", game.Run("INAPP." + click));
         Assert.Contains("Product: 'com.examplegames.traffic.taxirun.escape.runner.removeads', PurchaseFailureReason: PaymentDeclined",
             game.Run("INAPP.BuyNoAdsProduct_Click"));
-        Assert.Equal((0, 0, 0, 300), (game.Pref("NoAdsPurchase"), game.Pref("PurchaseCarPack1"), game.Pref("CarNu1"), game.Pref("Money")));
+        Assert.Contains("No button calls ControllingLvls.TwentyThousands", game.Run("ControllingLvls.TwentyThousands", "ControllingLvls.PurchaseCarPackFull"));
+        Assert.Equal((0, 0, 0, 0, 300), (game.Pref("NoAdsPurchase"), game.Pref("PurchaseCarPack1"), game.Pref("CarNu1"), game.Pref("CarNu15"), game.Pref("Money")));
+        Assert.True(Shows(game.Screen(), "Coins \"300\""));
         Assert.True(Shows(game.Run("wait 0.1", "screen"), "Formula_Car interactable"));
     }
 
