@@ -23,17 +23,17 @@ public class GeneratingAICarMenu : MonoBehaviour {
     {
         AIcars[0].SetActive(true);
         AIcars[0].transform.position = GeneratingPoint.position;
-        GeneratingPoint.rotation = Quaternion.Euler(0, 0, 0);
+        AIcars[0].transform.rotation = Quaternion.Euler(0, 0, 0);
         yield return new WaitForSeconds(TimeForGeneratingAI);
 
         AIcars[1].SetActive(true);
         AIcars[1].transform.position = GeneratingPoint.position;
-        GeneratingPoint.rotation = Quaternion.Euler(0, 0, 0);
+        AIcars[1].transform.rotation = Quaternion.Euler(0, 0, 0);
         yield return new WaitForSeconds(TimeForGeneratingAI);
 
         AIcars[2].SetActive(true);
         AIcars[2].transform.position = GeneratingPoint.position;
-        GeneratingPoint.rotation = Quaternion.Euler(0, 0, 0);
+        AIcars[2].transform.rotation = Quaternion.Euler(0, 0, 0);
         yield return new WaitForSeconds(TimeForGeneratingAI);
         StartCoroutine("GeneratingAICars");
     }

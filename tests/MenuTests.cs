@@ -171,6 +171,7 @@ public class MenuTests
         Assert.Contains("Kuch ni e", game.Run("wait 3"));
         Assert.True((float)ai.transform.position.x > 10f);
         Assert.NotEqual(0f, (float)game.Find("Wheel").transform.localRotation.x);
+        Assert.True(game.Run("wait 15").Split("Kuch ni e").Length > 3, "the second round's cars turn too");
         Assert.Equal(0, game.Errors);
     }
 }
