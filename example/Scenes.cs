@@ -167,7 +167,9 @@ static class Scenes
     {
         NewCanvas();
         Obj("AdsCallerManager").AddComponent<AdsCallerManager>();
-        var camera = Obj("Main Camera", null, 10, 12, 0);
+        // CameraController moves the rig; the shake moves the camera on it.
+        var rig = Obj("CameraRig", null, 10, 12, 0);
+        var camera = Obj("Main Camera", rig.transform);
         camera.AddComponent<Camera>();
         camera.AddComponent<CamShakeeffect>();
         var cars = new GameObject[16];
@@ -177,8 +179,8 @@ static class Scenes
         var gm = Obj("GameManager").AddComponent<GameManager>();
         if (scene == "Scene1")
         {
-            var follow = camera.AddComponent<CameraController>();
-            follow.Cam = camera.transform;
+            var follow = rig.AddComponent<CameraController>();
+            follow.Cam = rig.transform;
             follow.GM = gm;
         }
         gm.Cam = camera.transform;
@@ -396,7 +398,7 @@ static class Scenes
         if (i == 5)
         {
             string[] cameras = { "CameraSwitcher3", "CameraSwitcher4", "CameraSwitcher5", "CameraSwitcher6", "CameraSwitcherToLastCam",
-                "CameraSwitcherToLastCamBack", "CameraSwitcher7", "CameraSwitcher7back" };
+                "CameraSwitcher7", "CameraSwitcherToLastCamBack", "CameraSwitcher7back" };
             for (int c = 0; c < cameras.Length; c++)
                 at(cameras[c], 60 + 10 * c);
         }

@@ -119,6 +119,7 @@ public class TrafficRaceTests
         Assert.True(Shows(game.Screen(), "HitsNu \"2\""));
         Assert.Contains("Handheld.Vibrate", output);
         Assert.True((bool)game.Component("CamShakeeffect").enabled);
+        Assert.NotEqual((float)gm.CameraFollower.position.x + 10, (float)gm.Cam.position.x);
         Assert.True((bool)gm.hitController.HitParticle.activeSelf);
         Assert.False((bool)ai.activeSelf);
         Assert.False((bool)gm.hitController.CarHit);
@@ -126,6 +127,7 @@ public class TrafficRaceTests
         game.Run("wait 0.95");
         Assert.True(Shows(game.Screen(), "HitsNu \"1\""));
         Assert.False((bool)game.Component("CamShakeeffect").enabled);
+        Assert.Equal((float)gm.CameraFollower.position.x + 10, (float)gm.Cam.position.x);
         game.Run("wait 2.6");
         Assert.True((bool)gm.hitController.CarHit);
         Assert.True((bool)gm.LevelFailGenerate.activeSelf);
@@ -351,7 +353,14 @@ public class TrafficRaceTests
         game.Run("GameManager.BtnPressing", "wait 4.1");
         Assert.True((bool)gm.CarCams[5].activeSelf);
         Assert.False((bool)gm.CarCams[0].activeSelf);
-        game.Run("wait 1.3");
+        for (int step = 0; step < 13; step++)
+        {
+            int on = 0;
+            foreach (dynamic camera in gm.CarCams)
+                on += (bool)camera.activeSelf ? 1 : 0;
+            Assert.True(on > 0, $"no camera on at z {(float)gm.Player.transform.position.z}");
+            game.Run("wait 0.1");
+        }
         Assert.True((bool)gm.CarCams[0].activeSelf);
         Assert.False((bool)gm.CarCams[3].activeSelf);
     }
