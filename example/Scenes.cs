@@ -331,7 +331,11 @@ static class Scenes
         }
         else
         {
-            Trigger("Cone", level, 0, 100, 1, 1, "Cone").AddComponent<RotatingTyres>();
+            // The hurdle on the road: RotatingTyres turns the Cone about z once every 3 s, and its
+            // box, 3 below the pivot, sweeps across the road for about half a second each turn.
+            var hurdle = Obj("Cone", level, 0, 3, 100);
+            hurdle.AddComponent<RotatingTyres>();
+            Trigger("ConeBox", hurdle.transform, 0, 0, 3, 1, "Cone").transform.localPosition = new Vector3(0, -3, 0);
             string[] beside = { "ConeSlow", "Cone2", "RotatingCone", "RotatingHammer", "RotatingHammer2", "Rocket" };
             for (int o = 0; o < beside.Length; o++)
                 Trigger(beside[o], level, 4, 120 + 10 * o, 1, 1, "Cone").AddComponent<RotatingTyres>();

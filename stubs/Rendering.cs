@@ -63,7 +63,9 @@ namespace UnityEngine.UI
 
     public class Image : Behaviour
     {
-        public float fillAmount { get; set; } = 1f;
+        float fill = 1f;
+        /// <summary>Kept within 0..1, as Unity clamps it.</summary>
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
         public Sprite sprite { get; set; }
     }
 

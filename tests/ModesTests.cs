@@ -128,26 +128,51 @@ public class ModesTests
         Assert.True((bool)game.Component("GameManager").Lvls[31].activeSelf);
     }
 
-    [Fact]
-    public void Hurdle_cones_cost_hits_and_percent_pickups_fill_the_completion_bar()
+    static Game Hurdle()
     {
         var game = new Game();
         game.SetPref("LvlComp9", 1);
         game.Run("ControllingLvls.ShowHurdelMode", "ControllingLvls.Lvl_For_third_Scene 0", "wait 1");
+        return game;
+    }
+
+    [Fact]
+    public void A_car_that_waits_for_the_gap_in_the_hurdle_s_sweep_keeps_its_hits_and_percent_pickups_fill_the_bar()
+    {
+        var game = Hurdle();
         Assert.True(Shows(game.Screen(), "HitsNu \"2\""));
-        string screen = game.Run("GameManager.BtnPressing", "wait 4.5", "screen");
-        Assert.True(Shows(screen, "HitsNu \"1\""));
-        Assert.True(Shows(screen, "PercentText \"40 %\""));
-        string output = game.Run("wait 8.5");
+        string screen = game.Run("GameManager.BtnPressing", "wait 3.5", "GameManager.BtnPressingRelease", "wait 2", "screen");
+        Assert.True(Shows(screen, "PercentText \"30 %\""));
+        string output = game.Run("GameManager.BtnPressing", "wait 8.5");
         Assert.Contains("clear_hurdel mode_level_0_1stAttempt", output);
         screen = game.Screen();
+        Assert.True(Shows(screen, "HitsNu \"2\""));
         Assert.True(Shows(screen, "PercentText \"100 %\""));
-        Assert.True(Shows(screen, "CompletionPercentFill fill 1.01"));
+        Assert.True(Shows(screen, "CompletionPercentFill fill 1.00"));
         Assert.True(Shows(screen, "PercentCompletedText \"100 % Level Completed\""));
         Assert.Equal(1, game.Pref("LvlCompScene0"));
         game.Run("GameManager.Next_For_LastMode", "wait 0.1");
         Assert.Equal(1, (int)game.StaticValue("ControllingLvls", "LvlNumber"));
         Assert.Contains("[Scene3]", game.Screen());
+    }
+
+    [Fact]
+    public void A_car_stopped_in_the_sweep_loses_a_hit_each_turn_fails_and_once_revived_finishes()
+    {
+        var game = Hurdle();
+        Assert.True(Shows(game.Run("GameManager.BtnPressing", "wait 3.7", "GameManager.BtnPressingRelease", "wait 2", "screen"), "HitsNu \"1\""));
+        string screen = game.Run("wait 4", "screen");
+        Assert.StartsWith("[Scene3] timeScale 0", screen);
+        Assert.True(Shows(screen, "HitsNu \"0\""));
+        Assert.True(Shows(screen, "PercentText \"30 %\""));
+        Assert.True(Shows(screen, "SaveCoinBtn"));
+        Assert.Contains("Coin_Paid_hurdel mode__0_", game.Run("GameManager.MoneyForExtraLife"));
+        screen = game.Screen();
+        Assert.StartsWith("[Scene3] timeScale 1", screen);
+        Assert.False(Shows(screen, "PercentText \"30 %\""));
+        Assert.Contains("clear_hurdel mode_level_0_1stAttempt", game.Run("GameManager.BtnPressing", "wait 8.6"));
+        Assert.True(Shows(game.Screen(), "PercentText \"30 %\""));
+        Assert.Equal(0, game.Errors);
     }
 
     [Fact]
