@@ -8,15 +8,12 @@ public class TrafficRaceTests
     internal static bool Shows(string screen, string line) => Array.Exists(screen.Split('\n'), l => l.Trim() == line);
 
     /// <summary>The menu, then traffic level <paramref name="level"/> with the one before it cleared.</summary>
-    internal static Game Level(int level, Action<Game> setup = null, string scene = "Scene1")
+    internal static Game Level(int level, Action<Game> setup = null)
     {
         var game = new Game();
         setup?.Invoke(game);
-        if (scene == "Scene1")
-        {
-            if (level > 0) game.SetPref("LvlComp" + (level - 1), 1);
-            game.Run("ControllingLvls.Lvl " + level, "wait 1");
-        }
+        if (level > 0) game.SetPref("LvlComp" + (level - 1), 1);
+        game.Run("ControllingLvls.Lvl " + level, "wait 1");
         return game;
     }
 
