@@ -279,7 +279,6 @@ public class ControllingLvls : MonoBehaviour
             MusicBtnImg.sprite = Musicbtnsprite[0];
             AudioListener.pause = true;
         }
-        PlayerPrefs.SetInt("LvlCompScene22", 1);
         // "Controls": 0 means button controls and 1 means touch, matching ButtonControls and
         // TouchControls.
         if (PlayerPrefs.GetInt("Controls") == 0)

@@ -62,8 +62,9 @@ public class MenuTests
         Assert.True(Shows(menu, "Level3"));
         Assert.True(Shows(menu, "Lock1"));
         Assert.Contains("[MainMenu]", game.Run("ControllingLvls.Lvl_For_third_Scene 1", "wait 0.1", "screen"));
+        Assert.Equal(0, game.Pref("LvlCompScene22"));
+        Assert.True((bool)game.Component("ControllingLvls").Lvl3Carlocks[22].activeSelf);
         Assert.Contains("[Scene3]", game.Run("ControllingLvls.Lvl_For_third_Scene 0", "wait 0.1", "screen"));
-        Assert.Equal(1, game.Pref("LvlCompScene22"));
     }
 
     [Fact]
