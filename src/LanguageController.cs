@@ -346,8 +346,8 @@ public class LanguageController : MonoBehaviour
                 Next.text = "следующий";
                 Restart.text = "Начать сначала";
                 MainMenu.text = "Меню";
-                TotalCoins.text = "TotalCoins:";
-                Resume.text = "恢复";
+                TotalCoins.text = "Всего монет:";
+                Resume.text = "Продолжить";
                 Restart2.text = "Начать сначала";
                 Menu.text = "Меню";
                 Restart3.text = "Начать сначала";
@@ -534,8 +534,8 @@ public class LanguageController : MonoBehaviour
                 Next.text = "следующий";
                 Restart.text = "Начать сначала";
                 MainMenu.text = "Меню";
-                TotalCoins.text = "TotalCoins:";
-                Resume.text = "恢复";
+                TotalCoins.text = "Всего монет:";
+                Resume.text = "Продолжить";
                 Restart2.text = "Начать сначала";
                 Menu.text = "Меню";
                 Restart3.text = "Начать сначала";

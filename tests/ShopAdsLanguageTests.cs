@@ -157,5 +157,14 @@ public class ShopAdsLanguageTests
         language = game.Component("LanguageController");
         Assert.Equal("TapInfo", (string)language.TapInfo.text);
         Assert.Equal("Prochain", (string)language.Next.text);
+
+        game = new Game("MainMenu", lang: "ru_RU.UTF-8");
+        foreach (string level in new[] { "ControllingLvls.Lvl 0", "ControllingLvls.Lvl_For_third_Scene 0" })
+        {
+            game.Run(level, "wait 1");
+            language = game.Component("LanguageController");
+            Assert.Equal(("Продолжить", "Всего монет:"), ((string)language.Resume.text, (string)language.TotalCoins.text));
+            game.Run("GameManager.MainMenu", "wait 0.1");
+        }
     }
 }
