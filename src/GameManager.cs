@@ -1314,7 +1314,6 @@ public class GameManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + 600);
 		TotalCoins.text = PlayerPrefs.GetInt ("Money").ToString();
 
-		CoinsCollected = PlayerPrefs.GetInt ("Money");
 		CoinsCollectedText.text = CoinsCollected.ToString ();
 
 	}

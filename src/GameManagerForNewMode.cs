@@ -355,11 +355,9 @@ public class GameManagerForNewMode : MonoBehaviour
     }
     void GiveReward()
     {
-        // A plain reward adds 600 coins. CoinsCollected is then set to the whole balance, not to
-        // the level's gain.
+        // A plain reward adds 600 coins to Money; CoinsCollected keeps the level's gain alone.
         PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 600);
         TotalCoins.text = PlayerPrefs.GetInt("Money").ToString();
-        CoinsCollected = PlayerPrefs.GetInt("Money");
         CoinsCollectedText.text = CoinsCollected.ToString();
     }
     public void ShowReward()

@@ -27,6 +27,8 @@ public class NewModeTests
         var game = new Game("NewMode");
         dynamic gm = game.Component("GameManagerForNewMode");
         Assert.StartsWith("[NewMode] timeScale 0", game.Screen());
+        game.Run("GameManagerForNewMode.ShowReward", "wait 0.05");
+        Assert.Equal(600, game.Pref("Money"));
         string screen = game.Run("GameManagerForNewMode.BtnPressing", "wait 1", "screen");
         Assert.StartsWith("[NewMode] timeScale 0", screen);
         Assert.True(Shows(screen, "ShowTapBtn"));
@@ -54,9 +56,9 @@ public class NewModeTests
         string output = game.Run("wait 8");
         Assert.Contains("clear_level_0_", output);
         screen = game.Screen();
-        Assert.True(Shows(screen, "TotalCoins \"500\""));
+        Assert.True(Shows(screen, "TotalCoins \"1100\""));
         Assert.False((bool)lanes.CarHit);
-        Assert.Equal((500, 1), (game.Pref("Money"), game.Pref("LvlComp0")));
+        Assert.Equal((1100, 1), (game.Pref("Money"), game.Pref("LvlComp0")));
         Assert.Equal(0, game.Errors);
     }
 

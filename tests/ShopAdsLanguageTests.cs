@@ -103,12 +103,14 @@ public class ShopAdsLanguageTests
         var game = Level(0);
         string screen = game.Run("GameManager.ShowReward", "wait 0.05", "screen");
         Assert.Equal(900, game.Pref("Money"));
-        Assert.True(Shows(screen, "CoinsCollected \"900\""));
+        Assert.True(Shows(screen, "CoinsCollected \"0\""));
 
         game.Type("AdNetwork").GetProperty("RewardedVideoLoaded").SetValue(null, false);
         screen = game.Run("GameManager.ShowReward", "wait 0.05", "screen");
         Assert.True(Shows(screen, "NoRewardAd"));
         Assert.Equal((900, 0), (game.Pref("Money"), game.Pref("RewardWacthed")));
+        game.Run("GameManager.BtnPressing", "wait 13");
+        Assert.Equal(1405, game.Pref("Money"));
     }
 
     [Fact]
