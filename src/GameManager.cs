@@ -692,8 +692,8 @@ public class GameManager : MonoBehaviour {
 		{ InnerCar.GetComponent <MeshRenderer> ().material.color = FogColors [31];}
 		} else if (SceneManager.GetActiveScene().name == "Scene2")
 		{
-			// Unlike the other steps, this has no null check for the MeshRenderer.
-			InnerCar.GetComponent <MeshRenderer> ().material.color = FogColors [60];
+			if (InnerCar.GetComponent <MeshRenderer> () != null)
+			{ InnerCar.GetComponent <MeshRenderer> ().material.color = FogColors [60];}
 
 		}
 		HealthBar [0].SetActive (false);

@@ -246,8 +246,10 @@ public class GameManagerForNewMode : MonoBehaviour
         }
         Physics.IgnoreLayerCollision(9, 10, false);
         yield return new WaitForSeconds(.5f);
-        // This last step has no MeshRenderer null check like the earlier ones.
-        InnerCarMesh.GetComponent<MeshRenderer>().material.color = FogColors[0];
+        if (InnerCarMesh.GetComponent<MeshRenderer>() != null)
+        {
+            InnerCarMesh.GetComponent<MeshRenderer>().material.color = FogColors[0];
+        }
         HealthBar[0].SetActive(false);
         HealthBar[1].GetComponent<Image>().fillAmount = 1;
     }
