@@ -473,13 +473,13 @@ public class GameManager : MonoBehaviour {
 			if (RighttoleftDest)
 			{
 				PlayerController.RightBool = false;
-				InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.x, 19f, InnerCar.transform.localRotation.z);
+				InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x, 19f, InnerCar.transform.localRotation.eulerAngles.z);
 				Invoke ("Changing_Lane_From_Right_To_Left", PlayerController.Speed_for_Changing_Lane);
 			}
 		} else if (RighttoleftDest == false)
 		{
 			PlayerController.RightBool = true;
-			InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.x,-19f,InnerCar.transform.localRotation.z);
+			InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x,-19f,InnerCar.transform.localRotation.eulerAngles.z);
 			Invoke ("Changing_Lane_From_Left_To_Right", PlayerController.Speed_for_Changing_Lane);
 		}
 
@@ -506,14 +506,14 @@ public class GameManager : MonoBehaviour {
 	{
 		RighttoleftDest = false;
 		InnerCar.transform.localPosition = new Vector3 (0.08f, InnerCar.transform.localPosition.y, InnerCar.transform.localPosition.z);
-		InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.x,0f,InnerCar.transform.localRotation.z);
+		InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x,0f,InnerCar.transform.localRotation.eulerAngles.z);
 	}
 
 	void Changing_Lane_From_Left_To_Right()
 	{
 		RighttoleftDest = true;
 		InnerCar.transform.localPosition = new Vector3 (-0.08f, InnerCar.transform.localPosition.y, InnerCar.transform.localPosition.z);
-		InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.x,0f,InnerCar.transform.localRotation.z);
+		InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x,0f,InnerCar.transform.localRotation.eulerAngles.z);
 	}
 
 	public void RightArrow()

@@ -148,13 +148,13 @@ public class GameManagerForNewMode : MonoBehaviour
         {
             PlayerController.RigthTyreSkidMark.SetActive(true);
             PlayerController.LeftTyreSkidMark.SetActive(true);
-            InnerCar.GetComponent<Rigidbody>().AddRelativeTorque(InnerCar.up * Torque, ForceMode.VelocityChange);
+            InnerCar.GetComponent<Rigidbody>().AddRelativeTorque(Vector3.up * Torque, ForceMode.VelocityChange);
         }
         if (SkidtoZero)
         {
             PlayerController.RigthTyreSkidMark.SetActive(false);
             PlayerController.LeftTyreSkidMark.SetActive(false);
-            InnerCar.GetComponent<Rigidbody>().AddRelativeTorque(InnerCar.up * -1 * Torque, ForceMode.VelocityChange);
+            InnerCar.GetComponent<Rigidbody>().AddRelativeTorque(Vector3.up * -1 * Torque, ForceMode.VelocityChange);
         }
     }
     /// <summary>
@@ -406,7 +406,7 @@ public class GameManagerForNewMode : MonoBehaviour
         PlayerController.LeftTyre.transform.localRotation = Quaternion.Euler(0, 0, 0);
         RighttoleftDest = false;
         InnerCarMesh.localRotation = Quaternion.Euler(0f, 0f, 0f);
-        InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.x, 0f, InnerCar.localRotation.z);
+        InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x, 0f, InnerCar.localRotation.eulerAngles.z);
         InnerCar.localPosition = new Vector3(0.2f, InnerCar.localPosition.y, InnerCar.localPosition.z);
     }
     /// <summary>
@@ -420,7 +420,7 @@ public class GameManagerForNewMode : MonoBehaviour
         PlayerController.LeftTyre.transform.localRotation = Quaternion.Euler(0, 0, 0);
         RighttoleftDest = true;
         InnerCarMesh.localRotation = Quaternion.Euler(0f, 0f, 0f);
-        InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.x, 0f, InnerCar.localRotation.z);
+        InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x, 0f, InnerCar.localRotation.eulerAngles.z);
         InnerCar.localPosition = new Vector3(-0.2f, InnerCar.localPosition.y, InnerCar.localPosition.z);
     }
     public void ShowLevelFail()

@@ -29,9 +29,9 @@ public class HitController : MonoBehaviour
     {
         if(SceneManager.GetActiveScene().name == "Scene1" || SceneManager.GetActiveScene().name == "Scene3")
         {
-            // Quaternion components are not Euler angles: x stays within -1..1, so the "< -7f"
-            // test can never be true and only x above 0.05 triggers the reset.
-            if (transform.localRotation.x > 0.05f || transform.localRotation.x < -7f)
+            // Quaternion components are not Euler angles: x stays within -1..1, so the -7 degree
+            // limit is compared as the x of that rotation.
+            if (transform.localRotation.x > 0.05f || transform.localRotation.x < Quaternion.Euler(-7f, 0, 0).x)
             {
                 MakingRotationZero();
             }

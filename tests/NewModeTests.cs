@@ -78,7 +78,7 @@ public class NewModeTests
         Assert.False((bool)gm.PlayerController.RigthTyreSkidMark.activeSelf);
         yaw = (float)gm.InnerCar.localRotation.eulerAngles.y;
         game.Run("wait 0.5");
-        Assert.Equal(yaw, (float)gm.InnerCar.localRotation.eulerAngles.y, 2);
+        Assert.Equal(yaw, (float)gm.InnerCar.localRotation.eulerAngles.y, 0.01f);
     }
 
     [Fact]
