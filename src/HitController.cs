@@ -98,21 +98,20 @@ public class HitController : MonoBehaviour
                 // Snaps to 0.08, just inside the 0.081 trigger limit, so the next frame's check
                 // does not fire again at once.
                 transform.localPosition = new Vector3(0.08f, transform.localPosition.y, 0);
-                // Re-enables the clamp after 0.1 s; despite its name, MakePosControllFalse sets
-                // ControllingPos back to true.
-                Invoke("MakePosControllFalse", 0.1f);
+                // Re-enables the clamp after 0.1 s.
+                Invoke("MakeControllingPosTrue", 0.1f);
             }
 
             if(GM.RighttoleftDest)
             {
                 ControllingPos = false;
                 transform.localPosition = new Vector3(-0.08f, transform.localPosition.y, 0);
-                Invoke("MakePosControllFalse", 0.1f);
+                Invoke("MakeControllingPosTrue", 0.1f);
             }
         }
     }
 
-    void MakePosControllFalse()
+    void MakeControllingPosTrue()
     {
         ControllingPos = true;
     } 
