@@ -27,34 +27,34 @@ public class CarTurningController : MonoBehaviour {
             playerControls.Turn260Right = true;
             // Every branch schedules the same reset, which clears all five flags one second later.
             // Overlapping triggers can therefore cut an earlier flag short.
-            Invoke("MakingTurn260RightFalse",1.0f);
+            Invoke("MakingTurnsFalse",1.0f);
         }
        else if ((col.gameObject.tag == "Player") && (this.gameObject.name == "Turn0Right"))
         {
             playerControls.Turn0Right= true;
-            Invoke("MakingTurn260RightFalse", 1.0f);
+            Invoke("MakingTurnsFalse", 1.0f);
         }
         else if ((col.gameObject.tag == "Player") && (this.gameObject.name == "Turn90Left"))
         {
             playerControls.Turn90Left = true;
-            Invoke("MakingTurn260RightFalse", 1.0f);
+            Invoke("MakingTurnsFalse", 1.0f);
         }
         else if ((col.gameObject.tag == "Player") && (this.gameObject.name == "Turn180Right"))
         {
             playerControls.Turn180Right = true;
-            Invoke("MakingTurn260RightFalse", 1.0f);
+            Invoke("MakingTurnsFalse", 1.0f);
         }
         else if ((col.gameObject.tag == "Player") && (this.gameObject.name == "Turn180Left"))
         {
             playerControls.Turn180Left = true;
-            Invoke("MakingTurn260RightFalse", 1.0f);
+            Invoke("MakingTurnsFalse", 1.0f);
         }
     }
 
     /// <summary>
     /// Clears every turn flag, whichever trigger set it.
     /// </summary>
-    void MakingTurn260RightFalse()
+    void MakingTurnsFalse()
     {
         playerControls.Turn260Right = false;
         playerControls.Turn0Right = false;
