@@ -28,7 +28,7 @@ public class CamShakeeffect : MonoBehaviour
         }
 
         // Starts disabled; enabling it later runs OnEnable, which picks the strength and duration.
-        GetComponent<CamShakeeffect>().enabled = false; 
+        enabled = false; 
 
     }
 
@@ -73,7 +73,7 @@ public class CamShakeeffect : MonoBehaviour
             shakeDuration = 0f;
             camTransform.localPosition = originalPos;
             // Disabling ends the shake until the component is enabled again.
-            GetComponent<CamShakeeffect>().enabled = false;
+            enabled = false;
         }
     }
 

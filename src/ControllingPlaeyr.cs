@@ -22,7 +22,7 @@ public class ControllingPlaeyr : MonoBehaviour
     void Start()
     {
         // Needs an active GameManager in the scene, or this line throws.
-        GM = FindObjectOfType<GameManager>().GetComponent<GameManager>();
+        GM = FindObjectOfType<GameManager>();
     }
 
     void Update()

@@ -16,10 +16,10 @@ public class HitController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        ShakeCamera = FindObjectOfType<CamShakeeffect>().GetComponent<CamShakeeffect>();
+        ShakeCamera = FindObjectOfType<CamShakeeffect>();
         MakingZero2 = true;
         ControllingPos = true;
-        GM = FindObjectOfType<GameManager>().GetComponent<GameManager>();
+        GM = FindObjectOfType<GameManager>();
         CarHit = false;
         CustomerPickbool = false;
     }

@@ -48,7 +48,7 @@ public class PlayerControllerHits : MonoBehaviour {
         GameStartbool = false;
 
         // Needs a GameManagerForNewMode in the scene, or this line throws.
-        GM = FindObjectOfType<GameManagerForNewMode>().GetComponent<GameManagerForNewMode>();
+        GM = FindObjectOfType<GameManagerForNewMode>();
 	}
 
     void OnCollisionEnter(Collision col)
