@@ -92,7 +92,7 @@ public class GameManager : MonoBehaviour {
 
 
 		hitController = Player.GetComponentInChildren<HitController> ();
-	   InnerCar = hitController.gameObject.transform;
+	   InnerCar = hitController.transform;
 	   InputDemo = Player.GetComponent <RapidInputDemo> ();
 	   PlayerController = Player.GetComponent<ControllingPlaeyr> ();
 
@@ -473,13 +473,13 @@ public class GameManager : MonoBehaviour {
 			if (RighttoleftDest)
 			{
 				PlayerController.RightBool = false;
-				InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x, 19f, InnerCar.transform.localRotation.eulerAngles.z);
+				InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x, 19f, InnerCar.localRotation.eulerAngles.z);
 				Invoke ("Changing_Lane_From_Right_To_Left", PlayerController.Speed_for_Changing_Lane);
 			}
 		} else if (RighttoleftDest == false)
 		{
 			PlayerController.RightBool = true;
-			InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x,-19f,InnerCar.transform.localRotation.eulerAngles.z);
+			InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x,-19f,InnerCar.localRotation.eulerAngles.z);
 			Invoke ("Changing_Lane_From_Left_To_Right", PlayerController.Speed_for_Changing_Lane);
 		}
 
@@ -505,15 +505,15 @@ public class GameManager : MonoBehaviour {
 	void Changing_Lane_From_Right_To_Left()
 	{
 		RighttoleftDest = false;
-		InnerCar.transform.localPosition = new Vector3 (0.08f, InnerCar.transform.localPosition.y, InnerCar.transform.localPosition.z);
-		InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x,0f,InnerCar.transform.localRotation.eulerAngles.z);
+		InnerCar.localPosition = new Vector3 (0.08f, InnerCar.localPosition.y, InnerCar.localPosition.z);
+		InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x,0f,InnerCar.localRotation.eulerAngles.z);
 	}
 
 	void Changing_Lane_From_Left_To_Right()
 	{
 		RighttoleftDest = true;
-		InnerCar.transform.localPosition = new Vector3 (-0.08f, InnerCar.transform.localPosition.y, InnerCar.transform.localPosition.z);
-		InnerCar.transform.localRotation = Quaternion.Euler(InnerCar.transform.localRotation.eulerAngles.x,0f,InnerCar.transform.localRotation.eulerAngles.z);
+		InnerCar.localPosition = new Vector3 (-0.08f, InnerCar.localPosition.y, InnerCar.localPosition.z);
+		InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x,0f,InnerCar.localRotation.eulerAngles.z);
 	}
 
 	public void RightArrow()

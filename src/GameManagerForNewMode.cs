@@ -75,7 +75,7 @@ public class GameManagerForNewMode : MonoBehaviour
         Player.GetComponent<SWS.splineMove>().SetPath(WayPoints[0]);
 
         PlayerController = Player.GetComponentInChildren<PlayerControllerHits>();
-        InnerCar = PlayerController.gameObject.transform;
+        InnerCar = PlayerController.transform;
         InnerCarMesh = InnerCar.GetChild(0);
 
         InputDemo = Player.GetComponent<RapidInputDemo>();
@@ -402,8 +402,8 @@ public class GameManagerForNewMode : MonoBehaviour
     {
         PlayerController.RigthTyreSkidMark.SetActive(false);
         PlayerController.LeftTyreSkidMark.SetActive(false);
-        PlayerController.RightTyre.transform.localRotation = Quaternion.Euler(0, 0, 0);
-        PlayerController.LeftTyre.transform.localRotation = Quaternion.Euler(0, 0, 0);
+        PlayerController.RightTyre.localRotation = Quaternion.Euler(0, 0, 0);
+        PlayerController.LeftTyre.localRotation = Quaternion.Euler(0, 0, 0);
         RighttoleftDest = false;
         InnerCarMesh.localRotation = Quaternion.Euler(0f, 0f, 0f);
         InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x, 0f, InnerCar.localRotation.eulerAngles.z);
@@ -416,8 +416,8 @@ public class GameManagerForNewMode : MonoBehaviour
     {
         PlayerController.RigthTyreSkidMark.SetActive(false);
         PlayerController.LeftTyreSkidMark.SetActive(false);
-        PlayerController.RightTyre.transform.localRotation = Quaternion.Euler(0, 0, 0);
-        PlayerController.LeftTyre.transform.localRotation = Quaternion.Euler(0, 0, 0);
+        PlayerController.RightTyre.localRotation = Quaternion.Euler(0, 0, 0);
+        PlayerController.LeftTyre.localRotation = Quaternion.Euler(0, 0, 0);
         RighttoleftDest = true;
         InnerCarMesh.localRotation = Quaternion.Euler(0f, 0f, 0f);
         InnerCar.localRotation = Quaternion.Euler(InnerCar.localRotation.eulerAngles.x, 0f, InnerCar.localRotation.eulerAngles.z);
