@@ -420,8 +420,7 @@ public class GameManager : MonoBehaviour {
 			{	
 				CompletionPercentBar[1].GetComponent<Image>().fillAmount += Time.deltaTime *0.4f;
 				// AddPercent is converted to a whole percent, e.g. 0.3 gives "30 %".
-				int temp = (int)(AddPercent  * 100);
-				LevelCompleteTextPercentBar1.text = temp + " %";
+				LevelCompleteTextPercentBar1.text = (int)(AddPercent  * 100) + " %";
 			}
 		
 		}
@@ -600,8 +599,7 @@ public class GameManager : MonoBehaviour {
 	public void PercentHit()
 	{
 		AddPercent += 0.1f;
-		int temp = (int)(AddPercent  * 100);
-		LevelCompleteTextPercentBar2.text = temp + " % Level Completed";
+		LevelCompleteTextPercentBar2.text = (int)(AddPercent  * 100) + " % Level Completed";
 	}
 	/// <summary>
 	/// Flashes the car between two colour entries every 0.5 s, then turns collisions back on at
@@ -796,8 +794,8 @@ public class GameManager : MonoBehaviour {
 		LevelComp.SetActive (true);
 		TotalCoins.gameObject.SetActive (true);
 		// A flat 500 coins is added to the coins picked up, and the total is saved to Money.
-		CoinsCollected += (500);
-		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + (CoinsCollected));
+		CoinsCollected += 500;
+		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money") + CoinsCollected);
 		TotalCoins.text = PlayerPrefs.GetInt ("Money").ToString ();
 		
 		if(SceneManager.GetActiveScene().name == "Scene1" || SceneManager.GetActiveScene().name == "Scene2")
