@@ -319,7 +319,7 @@ public class GameManagerForNewMode : MonoBehaviour
         CoinsCollected += 500;
         PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + CoinsCollected);
         TotalCoins.text = PlayerPrefs.GetInt("Money").ToString();
-        CustomAnalytics.logDesignEvent("clear" + "_" + PlayerPrefs.GetString("ModeName") + "level" + "_" + ControllingLvls.LvlNumber + "_");
+        CustomAnalytics.logDesignEvent("clear_" + PlayerPrefs.GetString("ModeName") + "level_" + ControllingLvls.LvlNumber + "_");
         if (SceneManager.GetActiveScene().name == "Scene3")
         {
             PlayerPrefs.SetInt("LvlCompScene" + ControllingLvls.LvlNumber, 1);
@@ -457,7 +457,7 @@ public class GameManagerForNewMode : MonoBehaviour
             }
             else
             {
-                PlayerPrefs.SetInt("LvlFailAd", (PlayerPrefs.GetInt("LvlFailAd") + 1));
+                PlayerPrefs.SetInt("LvlFailAd", PlayerPrefs.GetInt("LvlFailAd") + 1);
             }
         }
     }
