@@ -1,11 +1,9 @@
-using System;
 using Xunit;
+using static TrafficRaceTests;
 
 /// <summary>Jobs 1 to 8: the loading scene and the main menu.</summary>
 public class MenuTests
 {
-    static bool Shows(string screen, string line) => Array.Exists(screen.Split('\n'), l => l.Trim() == line);
-
     [Fact]
     public void First_start_gives_300_coins_and_a_restart_keeps_the_coins_and_progress()
     {
