@@ -53,10 +53,12 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
-            var pair = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
+            var pair = LayerPair(layer1, layer2);
             if (ignore) ignoredLayers.Add(pair);
             else ignoredLayers.Remove(pair);
         }
+
+        static (int, int) LayerPair(int layer1, int layer2) => (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
 
         internal static void Forget() => touching.Clear();
 
@@ -87,7 +89,7 @@ namespace UnityEngine
                 {
                     Collider a = colliders[i], b = colliders[j];
                     if (!a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy || !a.Overlaps(b)
-                        || ignoredLayers.Contains((Math.Min(a.gameObject.layer, b.gameObject.layer), Math.Max(a.gameObject.layer, b.gameObject.layer))))
+                        || ignoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer)))
                         continue;
                     var pair = a.id < b.id ? (a, b) : (b, a);
                     now.Add(pair);
