@@ -297,10 +297,7 @@ static class Scenes
     {
         var level = Obj("Level" + i, active: false).transform;
         gm.Lvls[i] = level.gameObject;
-        var path = Obj("Path" + i, level).AddComponent<PathManager>();
-        Obj("Waypoint", path.transform);
-        Obj("Waypoint", path.transform, 0, 0, Road);
-        gm.WayPoints[i] = path;
+        gm.WayPoints[i] = StraightPath("Path" + i, level);
         var road = Obj("Road", level);
         road.AddComponent<MeshRenderer>();
         road.AddComponent<MovingTexture>().Scroll = 0.5f;
@@ -342,6 +339,15 @@ static class Scenes
             for (int p = 0; p < 10; p++)
                 Trigger("Percent", level, 0, 60 + 15 * p, 1, 1, "Percent");
         }
+    }
+
+    /// <summary>A path straight along z from the level's start to the end of the road.</summary>
+    static PathManager StraightPath(string name, Transform level)
+    {
+        var path = Obj(name, level).AddComponent<PathManager>();
+        Obj("Waypoint", path.transform);
+        Obj("Waypoint", path.transform, 0, 0, Road);
+        return path;
     }
 
     /// <summary>A GeneratingAICar with AI, AI2 and AI3 spawned at (x, z), and their recycler.</summary>
@@ -470,10 +476,7 @@ static class Scenes
         gm.Player = gm.LevelCars[0];
 
         var level = Obj("Level").transform;
-        var path = Obj("Path", level).AddComponent<PathManager>();
-        Obj("Waypoint", path.transform);
-        Obj("Waypoint", path.transform, 0, 0, Road);
-        gm.WayPoints = new[] { path };
+        gm.WayPoints = new[] { StraightPath("Path", level) };
         Trigger("ShowLeftTap", level, 0, 20);
         Trigger("ShowRightTap", level, 0, 90);
         Trigger("SkidRight", level, 0, 110);
